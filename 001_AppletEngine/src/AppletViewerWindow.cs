@@ -1025,19 +1025,19 @@ namespace AppletEngine {
 			// Setting Checked raises CheckedChanged when the value changes. Loading can therefore
 			// make the style handlers write the same style back and the checkbox handlers call
 			// SetModified(true).
-			if(this.FjMenuColl.MenuStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.LargeButtonx10)
+			if(this.FjMenuColl.MenuStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10)
 			{
 				radioButton_LargeButtonx10.Checked =true;
 				radioButton_SmallButtonx17.Checked =false;
 				radioButton_SmallButtonx10.Checked =false;
 			}
-			else if(this.FjMenuColl.MenuStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SmallButtonx17)
+			else if(this.FjMenuColl.MenuStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17)
 			{
 				radioButton_SmallButtonx17.Checked=true;
 				radioButton_LargeButtonx10.Checked =false;
 				radioButton_SmallButtonx10.Checked =false;
 			}
-			else if(this.FjMenuColl.MenuStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SmallButtonx10)
+			else if(this.FjMenuColl.MenuStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB10)
 			{
 				radioButton_SmallButtonx10.Checked =true;
 				radioButton_LargeButtonx10.Checked =false;
@@ -1327,15 +1327,15 @@ namespace AppletEngine {
 		}
 
 		private void radioButton3_CheckedChanged(object sender, System.EventArgs e) {
-			this.FjMenuColl.MenuStyle=FjMenuCollection.FjMenuCollection.FjMenuStyles.LargeButtonx10;
+			this.FjMenuColl.MenuStyle=FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10;
 		}
 
 		private void radioButton4_CheckedChanged(object sender, System.EventArgs e) {
-			this.FjMenuColl.MenuStyle = FjMenuCollection.FjMenuCollection.FjMenuStyles.SmallButtonx17;
+			this.FjMenuColl.MenuStyle = FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17;
 		}
 
 		private void radioButton5_CheckedChanged(object sender, System.EventArgs e) {
-			this.FjMenuColl.MenuStyle = FjMenuCollection.FjMenuCollection.FjMenuStyles.SmallButtonx10;
+			this.FjMenuColl.MenuStyle = FjMenuCollection.FjMenuCollection.FjMenuStyles.SB10;
 		}
 
 		/*
@@ -1739,27 +1739,27 @@ namespace AppletEngine {
 				// is selected, fall to Normal.
 				if(this.imageComboBox1.SelectedIndex ==0)
 				{
-					fexe.ItemColor=CFjMenuItem.FjMenuColors.Color1;
+					fexe.ItemColor=CFjMenuItem.FjMenuColors.select_color_1;
 				}
 				else if(this.imageComboBox1.SelectedIndex ==1)
 				{
-					fexe.ItemColor=CFjMenuItem.FjMenuColors.Color2;
+					fexe.ItemColor=CFjMenuItem.FjMenuColors.select_color_2;
 				}
 				else if(this.imageComboBox1.SelectedIndex ==2)
 				{
-					fexe.ItemColor=CFjMenuItem.FjMenuColors.Color3;
+					fexe.ItemColor=CFjMenuItem.FjMenuColors.select_color_3;
 				}
 				else if(this.imageComboBox1.SelectedIndex ==3)
 				{
-					fexe.ItemColor=CFjMenuItem.FjMenuColors.Color4;
+					fexe.ItemColor=CFjMenuItem.FjMenuColors.select_color_4;
 				}
 				else if(this.imageComboBox1.SelectedIndex ==4)
 				{
-					fexe.ItemColor=CFjMenuItem.FjMenuColors.Color5;
+					fexe.ItemColor=CFjMenuItem.FjMenuColors.select_color_5;
 				}
 				else
 				{
-					fexe.ItemColor=CFjMenuItem.FjMenuColors.Normal;
+					fexe.ItemColor=CFjMenuItem.FjMenuColors.default_color;
 				}
 				listView2.Refresh();
 			}
@@ -1842,7 +1842,7 @@ namespace AppletEngine {
 						e.Graphics.DrawImage(MenuimageList.Images[e.ItemIndex], e.Bounds.X, e.Bounds.Y);
 						e.DrawText();
 						CFjMenuItem item = ((CFjMenuItem) ((ArrayList)FjMenuColl)[e.ItemIndex]);
-						if(item.ItemColor == CFjMenuItem.FjMenuColors.Color1)
+						if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_1)
 						{
 							// The swatch sits 140 pixels right of the row's left edge.
 							// colorIconList slots 0 to 4 are Color1 to Color5 and slot 5 is
@@ -1850,19 +1850,19 @@ namespace AppletEngine {
 							// must change together.
 							e.Graphics.DrawImage(this.colorIconList.Images[0], e.Bounds.X+140, e.Bounds.Y);
 						}
-						else if(item.ItemColor == CFjMenuItem.FjMenuColors.Color2)
+						else if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_2)
 						{
 							e.Graphics.DrawImage(this.colorIconList.Images[1], e.Bounds.X+140, e.Bounds.Y);
 						}
-						else if(item.ItemColor == CFjMenuItem.FjMenuColors.Color3)
+						else if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_3)
 						{
 							e.Graphics.DrawImage(this.colorIconList.Images[2], e.Bounds.X+140, e.Bounds.Y);
 						}
-						else if(item.ItemColor == CFjMenuItem.FjMenuColors.Color4)
+						else if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_4)
 						{
 							e.Graphics.DrawImage(this.colorIconList.Images[3], e.Bounds.X+140, e.Bounds.Y);
 						}
-						else if(item.ItemColor == CFjMenuItem.FjMenuColors.Color5)
+						else if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_5)
 						{
 							e.Graphics.DrawImage(this.colorIconList.Images[4], e.Bounds.X+140, e.Bounds.Y);
 						}

@@ -6,6 +6,7 @@ namespace FjMenu
     using FjMenu.Properties;
     using FjMenuCollection;
     using FjMenuCommon;
+    using FjMenuCollection = global::FjMenuCollection;
 
     /**
      * 此Panel内含1个Label和1个PictureBox， 用于显示其关联的MenuItem
@@ -295,35 +296,35 @@ namespace FjMenu
             }
             switch (MenuItem.ItemColor)
             {
-                case CFjMenuItem.FjMenuColors.yellow:
+                case CFjMenuItem.FjMenuColors.select_color_1:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L1_normal2;
                     }
                     return Resources.S1_normal2;
 
-                case CFjMenuItem.FjMenuColors.blue:
+                case CFjMenuItem.FjMenuColors.select_color_2:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L2_normal2;
                     }
                     return Resources.S2_normal2;
 
-                case CFjMenuItem.FjMenuColors.gray:
+                case CFjMenuItem.FjMenuColors.select_color_3:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L3_normal2;
                     }
                     return Resources.S3_normal2;
 
-                case CFjMenuItem.FjMenuColors.purple:
+                case CFjMenuItem.FjMenuColors.select_color_4:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L4_normal2;
                     }
                     return Resources.S4_normal2;
 
-                case CFjMenuItem.FjMenuColors.green:
+                case CFjMenuItem.FjMenuColors.select_color_5:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L5_normal2;
@@ -354,35 +355,35 @@ namespace FjMenu
             }
             switch (MenuItem.ItemColor)
             {
-                case CFjMenuItem.FjMenuColors.yellow:
+                case CFjMenuItem.FjMenuColors.select_color_1:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L1_mouseover2;
                     }
                     return Resources.S1_mouseover2;
 
-                case CFjMenuItem.FjMenuColors.blue:
+                case CFjMenuItem.FjMenuColors.select_color_2:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L2_mouseover2;
                     }
                     return Resources.S2_mouseover2;
 
-                case CFjMenuItem.FjMenuColors.gray:
+                case CFjMenuItem.FjMenuColors.select_color_3:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L3_mouseover2;
                     }
                     return Resources.S3_mouseover2;
 
-                case CFjMenuItem.FjMenuColors.purple:
+                case CFjMenuItem.FjMenuColors.select_color_4:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L4_mouseover2;
                     }
                     return Resources.S4_mouseover2;
 
-                case CFjMenuItem.FjMenuColors.green:
+                case CFjMenuItem.FjMenuColors.select_color_5:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L5_mouseover2;
@@ -411,35 +412,35 @@ namespace FjMenu
             }
             switch (MenuItem.ItemColor)
             {
-                case CFjMenuItem.FjMenuColors.yellow:
+                case CFjMenuItem.FjMenuColors.select_color_1:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L1_focus2;
                     }
                     return Resources.S1_focus2;
 
-                case CFjMenuItem.FjMenuColors.blue:
+                case CFjMenuItem.FjMenuColors.select_color_2:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L2_focus2;
                     }
                     return Resources.S2_focus2;
 
-                case CFjMenuItem.FjMenuColors.gray:
+                case CFjMenuItem.FjMenuColors.select_color_3:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L3_focus2;
                     }
                     return Resources.S3_focus2;
 
-                case CFjMenuItem.FjMenuColors.purple:
+                case CFjMenuItem.FjMenuColors.select_color_4:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L4_focus2;
                     }
                     return Resources.S4_focus2;
 
-                case CFjMenuItem.FjMenuColors.green:
+                case CFjMenuItem.FjMenuColors.select_color_5:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L5_focus2;
@@ -468,35 +469,35 @@ namespace FjMenu
             }
             switch (MenuItem.ItemColor)
             {
-                case CFjMenuItem.FjMenuColors.yellow:
+                case CFjMenuItem.FjMenuColors.select_color_1:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L1_click2;
                     }
                     return Resources.S1_click2;
 
-                case CFjMenuItem.FjMenuColors.blue:
+                case CFjMenuItem.FjMenuColors.select_color_2:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L2_click2;
                     }
                     return Resources.S2_click2;
 
-                case CFjMenuItem.FjMenuColors.gray:
+                case CFjMenuItem.FjMenuColors.select_color_3:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L3_click2;
                     }
                     return Resources.S3_click2;
 
-                case CFjMenuItem.FjMenuColors.purple:
+                case CFjMenuItem.FjMenuColors.select_color_4:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L4_click2;
                     }
                     return Resources.S4_click2;
 
-                case CFjMenuItem.FjMenuColors.green:
+                case CFjMenuItem.FjMenuColors.select_color_5:
                     if (ItemStyle == FjMenuItemStyle.large_button)
                     {
                         return Resources.L5_click2;

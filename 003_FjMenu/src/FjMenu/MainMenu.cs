@@ -166,7 +166,7 @@ namespace FjMenu
             // The page size is 17 in DynamicStyle5_2 and 10 otherwise. With 25 items in 10-item
             // pages, page 0 checks 10 < 25 and page 1 checks 20 < 25, so both advance. Page 2
             // checks 30 < 25, which fails, so it stops.
-            int currCount = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle5_2 ? (nCurrPage + 1) * MenuItems.Length :
+            int currCount = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17 ? (nCurrPage + 1) * MenuItems.Length :
                                                                                                            (nCurrPage + 1) * 10;
 
             if (currCount < FjMenuColl.Count)
@@ -196,20 +196,20 @@ namespace FjMenu
         {
             switch (currStyle)
             {
-                case FjMenuCollection.FjMenuCollection.FjMenuStyles.ClassiStyle:
+                case FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10:
                     // The page size grows from 10 to 17 here. With 15 items, classic page 1 shows
                     // items 10-14, but page 1 in DynamicStyle5_2 would start at item 17 and show
                     // nothing. Stepping back one page shows items 0-14 instead.
                     if (nCurrPage > 0)
                         nCurrPage--;
-                    ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle5_2);
+                    ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17);
                     break;
-                case FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle5_2:
-                    ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle1);
+                case FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17:
+                    ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.SB10);
                     break;
-                case FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle1:
+                case FjMenuCollection.FjMenuCollection.FjMenuStyles.SB10:
                 default:
-                    ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.ClassiStyle);
+                    ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10);
                     break;
             }
         }
@@ -222,7 +222,7 @@ namespace FjMenu
             Hide();
             switch (styleTo)
             {
-                case FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle5_2:
+                case FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17:
 
                     // Only this style uses all 17 panels. ClassiStyle keeps the same height but
                     // hides panels 10-16.
@@ -239,7 +239,7 @@ namespace FjMenu
 
                     bShowAll = true;
                     break;
-                case FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle1:
+                case FjMenuCollection.FjMenuCollection.FjMenuStyles.SB10:
 
                     Size = new Size(Size.Width, 373);
 
@@ -252,7 +252,7 @@ namespace FjMenu
                     lnk_Prev.Image = Resources.Sb_normal2;
                     lnk_Prev.Size = Resources.Sb_normal2.Size;
                     break;
-                case FjMenuCollection.FjMenuCollection.FjMenuStyles.ClassiStyle:
+                case FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10:
                 default:
 
                     Size = new Size(Size.Width, 562);
@@ -277,8 +277,8 @@ namespace FjMenu
             // are only shown or hidden.
             for (i = 0; i < 10; i++)
             {
-                MenuItems[i].ItemStyle = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.ClassiStyle ? FjMenuItemPanel.FjMenuItemStyle.ClassicStyle_button
-                                                                                                                 : FjMenuItemPanel.FjMenuItemStyle.DynamicStyle1_button;
+                MenuItems[i].ItemStyle = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10 ? FjMenuItemPanel.FjMenuItemStyle.large_button
+                                                                                                                 : FjMenuItemPanel.FjMenuItemStyle.small_button;
             }
             for (; i < MenuItems.Length; i++)
                 MenuItems[i].Visible = bShowAll;
@@ -366,7 +366,7 @@ namespace FjMenu
         protected void SetMenuItemData()
         {
             int MaxControls = 0;
-            MaxControls = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.DynamicStyle5_2 ? MenuItems.Length :
+            MaxControls = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17 ? MenuItems.Length :
                                                                                                                      10;
             // The first item shown is nCurrPage * page size. For example, page 2 of 17-item pages
             // starts at item 34.

@@ -2,12 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace ObbeVel
+namespace FjMenu
 {
     /// <summary>
     /// Clickable link label with icon images for various states (See MSDN).
     /// </summary>
-    public class ObbeVelItemLink : LinkLabel
+    public class FjMenuItemLink : LinkLabel
     {
         private Image imgNormal;
         /// <summary>
@@ -52,7 +52,7 @@ namespace ObbeVel
         /// <summary>
         /// Customised for Setting images mouse events and style.
         /// </summary>
-        public ObbeVelItemLink()
+        public FjMenuItemLink()
         {
             AutoEllipsis = true;
             // All four link colors are transparent, so the text color stays the same whether the
