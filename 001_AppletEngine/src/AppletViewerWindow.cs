@@ -1577,6 +1577,13 @@ namespace AppletEngine {
 				listView2.Items.RemoveAt(index);
 				((ArrayList)FjMenuColl).RemoveAt(index);
 			}		
+			// The rest are numbered 1..Count again, as ReorderItems expects, and the lists and
+			// MenuimageList are rebuilt in step with the collection.
+			int nOrder = 1;
+			foreach(CFjMenuItem item in (ArrayList)FjMenuColl)
+				item.ItemOrder = nOrder++;
+			this.MenuimageList.Images.Clear();
+			this.FillMenu1();
 			this.button_Remove.Enabled = (listView1.SelectedItems.Count >= 1);
 			this.button_Add.Enabled=true;
 			this.button_Remove.Enabled=false;

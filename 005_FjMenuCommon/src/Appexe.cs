@@ -27,7 +27,7 @@ namespace FjMenuCommon
                 throw new FileNotFoundException("Program not found", path);
             exec = path;
             string description = FileVersionInfo.GetVersionInfo(path).FileDescription;
-            name = String.IsNullOrEmpty(description) ? Path.GetFileName(path) : description;
+            name = String.IsNullOrWhiteSpace(description) ? Path.GetFileName(path) : description;
             this.workDir = String.IsNullOrEmpty(workDir) ? Path.GetDirectoryName(path) : workDir;
             largeImage = Icon.ExtractAssociatedIcon(path);
             smallImage = Icon.FromHandle(new Bitmap(largeImage.ToBitmap(), 16, 16).GetHicon());
