@@ -37,6 +37,7 @@ static class Env
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
         Environment.SetEnvironmentVariable("PELVITIA_COMMON_PROGRAMS", Path.Combine(Home, "no-programs"));
         File.Delete(UserXml);
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FjMenuCollection.FjMenuCollection).TypeHandle);
         FjMenuCommon.Win32.bFnFnState = true;
     }
 

@@ -213,7 +213,7 @@ namespace FjMenuCollection
 						 * More on insertion sort.  If Order is less than Count, just insert, don't append
 						 * */
 						if( newApp.ItemOrder <= this.Count )
-							this.Insert( newApp.ItemOrder, newApp );
+							this.Insert( newApp.ItemOrder - 1, newApp );
 						else
 							this.Add( newApp );
 					}
