@@ -66,6 +66,7 @@ public class MenuTests : IDisposable
             });
             Assert.True(FjMenuCommon.Win32.bFnFnState);
             Assert.Equal("Pelvitia Menu: Mono,Shell,Virtual Display", shown);
+            Assert.True(File.Exists(Env.UserXml));
         }
     }
 
@@ -160,6 +161,14 @@ public class MenuTests : IDisposable
         Assert.False(menu.Visible);
         Assert.Contains("Startup=\"true\"", File.ReadAllText(Env.UserXml));
         Assert.Equal(1, Registry.GetValue(Env.DisplayControls, "Launch FjMenu On Startup", null));
+
+        menu.Show();
+        File.Delete(Env.UserXml);
+        Env.Call(menu, "OnDeactivate", EventArgs.Empty);
+        Assert.True(menu.Visible && !File.Exists(Env.UserXml));
+        Items.bAutoClose = true;
+        Env.Call(menu, "OnDeactivate", EventArgs.Empty);
+        Assert.True(!menu.Visible && File.Exists(Env.UserXml));
     }
 
     [Fact]

@@ -44,6 +44,13 @@ public class SettingsTests : IDisposable
     {
         if (viewer != null)
             viewer.Dispose();
+        for (int i = 1; i <= 3; i++)
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\explorer\ControlPanel\NameSpace\{7E000001-0000-4000-8000-00000000000" + i + "}", false);
+            Registry.ClassesRoot.DeleteSubKeyTree(@"CLSID\{7E000001-0000-4000-8000-00000000000" + i + "}", false);
+        }
+        using (RegistryKey cpls = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls", true))
+            cpls.DeleteValue("System", false);
     }
 
     AppletViewerWindow Open(params string[] names)

@@ -1742,8 +1742,8 @@ namespace AppletEngine {
 				listView2.Focus();
 				listView2.Items[index].Selected=true;
 				CFjMenuItem fexe = ((CFjMenuItem) ((ArrayList)FjMenuColl)[index]);				
-				// Combo positions 0 to 4 map to Color1 to Color5. Position 5, and -1 when nothing
-				// is selected, fall to Normal.
+				// Combo positions 0 to 4 map to select_color_1 to select_color_5. Position 5, and -1 when nothing
+				// is selected, fall to default_color.
 				if(this.imageComboBox1.SelectedIndex ==0)
 				{
 					fexe.ItemColor=CFjMenuItem.FjMenuColors.select_color_1;
@@ -1852,8 +1852,8 @@ namespace AppletEngine {
 						if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_1)
 						{
 							// The swatch sits 140 pixels right of the row's left edge.
-							// colorIconList slots 0 to 4 are Color1 to Color5 and slot 5 is
-							// Normal, the same order as the colour combo's items, so the two lists
+							// colorIconList slots 0 to 4 are select_color_1 to select_color_5 and slot 5 is
+							// default_color, the same order as the colour combo's items, so the two lists
 							// must change together.
 							e.Graphics.DrawImage(this.colorIconList.Images[0], e.Bounds.X+140, e.Bounds.Y);
 						}

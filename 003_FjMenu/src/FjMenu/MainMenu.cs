@@ -163,7 +163,7 @@ namespace FjMenu
         }
         private void lnk_Next_Click(object sender, EventArgs e)
         {
-            // The page size is 17 in DynamicStyle5_2 and 10 otherwise. With 25 items in 10-item
+            // The page size is 17 in SB17 and 10 otherwise. With 25 items in 10-item
             // pages, page 0 checks 10 < 25 and page 1 checks 20 < 25, so both advance. Page 2
             // checks 30 < 25, which fails, so it stops.
             int currCount = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17 ? (nCurrPage + 1) * MenuItems.Length :
@@ -189,8 +189,8 @@ namespace FjMenu
 
         #region View
         /// <summary>
-        /// Each call moves one step through the cycle ClassiStyle -&gt; DynamicStyle5_2 -&gt;
-        /// DynamicStyle1 -&gt; ClassiStyle.
+        /// Each call moves one step through the cycle LB10 -&gt; SB17 -&gt;
+        /// SB10 -&gt; LB10.
         /// </summary>
         protected void ChangeView()
         {
@@ -198,7 +198,7 @@ namespace FjMenu
             {
                 case FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10:
                     // The page size grows from 10 to 17 here. With 15 items, classic page 1 shows
-                    // items 10-14, but page 1 in DynamicStyle5_2 would start at item 17 and show
+                    // items 10-14, but page 1 in SB17 would start at item 17 and show
                     // nothing. Stepping back one page shows items 0-14 instead.
                     if (nCurrPage > 0)
                         nCurrPage--;
@@ -224,7 +224,7 @@ namespace FjMenu
             {
                 case FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17:
 
-                    // Only this style uses all 17 panels. ClassiStyle keeps the same height but
+                    // Only this style uses all 17 panels. LB10 keeps the same height but
                     // hides panels 10-16.
                     Size = new Size(Size.Width, 562);
 
