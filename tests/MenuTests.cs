@@ -91,36 +91,37 @@ public class MenuTests : IDisposable
     [Fact]
     public void NextAndPrevTurnPagesOfTenOrSeventeenAndStopAtTheLastItem()
     {
-        Env.WriteMenu("LB10", Enumerable.Range(0, 25).Select(i => "i" + i).ToArray());
+        Env.WriteMenu("LB10", Enumerable.Range(0, 20).Select(i => "i" + i).ToArray());
         Open();
-        Env.Call(menu, "lnk_Next_Click", null, EventArgs.Empty);
-        Assert.Equal("i10", Tile(0));
         Env.Call(menu, "lnk_Next_DragEnter", null, null);
-        Assert.Equal(new[] { "i20", "i24", null }, new[] { Tile(0), Tile(4), Tile(5) });
+        Assert.Equal(new[] { "i10", "i19" }, new[] { Tile(0), Tile(9) });
         Env.Call(menu, "lnk_Next_Click", null, EventArgs.Empty);
-        Assert.Equal("i20", Tile(0));
-        Env.Call(menu, "lnk_Prev_DragEnter", null, null);
         Assert.Equal("i10", Tile(0));
+        Env.Call(menu, "lnk_Prev_DragEnter", null, null);
+        Assert.Equal("i0", Tile(0));
+        Env.Call(menu, "lnk_Prev_Click", null, EventArgs.Empty);
+        Assert.Equal("i0", Tile(0));
 
         Env.Call(menu, "ChangeView", Styles.SB17);
-        Env.Call(menu, "lnk_Prev_Click", null, EventArgs.Empty);
         Assert.Equal(new[] { "i0", "i16" }, new[] { Tile(0), Tile(16) });
         Env.Call(menu, "lnk_Next_Click", null, EventArgs.Empty);
         Env.Call(menu, "lnk_Next_Click", null, EventArgs.Empty);
-        Assert.Equal(new[] { "i17", "i24", null }, new[] { Tile(0), Tile(7), Tile(8) });
+        Assert.Equal(new[] { "i17", "i19", null }, new[] { Tile(0), Tile(2), Tile(3) });
     }
 
     [Fact]
     public void ChangeViewCyclesTheThreeStylesAndTheStyleIsSaved()
     {
-        Env.WriteMenu("LB10", "a", "b");
+        Env.WriteMenuXml("LB10", Env.Item("a", 1, "/bin/sh") + Env.Item("b", 2, "/bin/sh", "<Color>select_color_2</Color>"));
         Open();
         var seen = new[] { Styles.SB17, Styles.SB10, Styles.LB10 }.Select(expected =>
         {
             Env.Call(menu, "link_ViewChg_Click", null, EventArgs.Empty);
-            return Items.MenuStyle + " " + menu.Height + " " + Tiles[0].ItemStyle + " " + Tiles[16].Visible;
+            var tile = (System.Drawing.Bitmap)Tiles[1].BackgroundImage;
+            return Items.MenuStyle + " " + menu.Height + " " + Tiles[1].Size.Height + " " + Tiles[16].Visible + " " + tile.GetPixel(1, 1).Name;
         }).ToArray();
-        Assert.Equal(new[] { "SB17 562 small_button True", "SB10 373 small_button False", "LB10 562 large_button False" }, seen);
+        Assert.Equal(new[] { "SB17 562 26 True ff4b8bf2", "SB10 373 26 False ff4b8bf2", "LB10 562 45 False ff4b8bf2" }, seen);
+        Assert.Equal("ffd8dce6", ((System.Drawing.Bitmap)Tiles[0].BackgroundImage).GetPixel(1, 1).Name);
 
         Env.Call(menu, "link_ViewChg_Click", null, EventArgs.Empty);
         Env.Call(menu, "link_Close_Click", null, EventArgs.Empty);
