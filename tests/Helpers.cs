@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -117,10 +116,5 @@ static class Env
         try { action(); }
         finally { timer.Dispose(); }
         return texts;
-    }
-
-    public static void WriteRegistry(string key, string name, object value)
-    {
-        Registry.SetValue(key, name, value);
     }
 }

@@ -157,7 +157,7 @@ public class MenuTests : IDisposable
         Assert.True(menu.Visible);
 
         File.Delete(Env.UserXml);
-        Env.WriteRegistry(Env.DisplayControls, "Launch FjMenu On Startup", 0);
+        Registry.SetValue(Env.DisplayControls, "Launch FjMenu On Startup", 0);
         Env.Call(menu, "link_Close_Click", null, EventArgs.Empty);
         Assert.False(menu.Visible);
         Assert.Contains("Startup=\"true\"", File.ReadAllText(Env.UserXml));

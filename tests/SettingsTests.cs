@@ -27,17 +27,17 @@ public class SettingsTests : IDisposable
         Environment.SetEnvironmentVariable("PELVITIA_COMMON_PROGRAMS", programs);
 
         string win = Env.Bin.Replace('/', '\\');
-        Env.WriteRegistry(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls", "StandIn", win + @"\StandIn.cpl");
-        Env.WriteRegistry(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls", "System", "main.cpl");
+        Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls", "StandIn", win + @"\StandIn.cpl");
+        Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls", "System", "main.cpl");
         foreach (var entry in new[] { new[] { "{7E000001-0000-4000-8000-000000000001}", "Test Mouse" }, new[] { "{7E000001-0000-4000-8000-000000000002}", "Test Shell" }, new[] { "{7E000001-0000-4000-8000-000000000003}", "Fonts" } })
         {
-            Env.WriteRegistry(NameSpace + entry[0], "", entry[1]);
-            Env.WriteRegistry(Clsid + entry[0], "", entry[1]);
-            Env.WriteRegistry(Clsid + entry[0] + @"\DefaultIcon", "", win + @"\FjMenu.exe,0");
+            Registry.SetValue(NameSpace + entry[0], "", entry[1]);
+            Registry.SetValue(Clsid + entry[0], "", entry[1]);
+            Registry.SetValue(Clsid + entry[0] + @"\DefaultIcon", "", win + @"\FjMenu.exe,0");
         }
-        Env.WriteRegistry(Clsid + "{7E000001-0000-4000-8000-000000000001}", "System.ApplicationName", "Test.Mouse");
-        Env.WriteRegistry(Clsid + "{7E000001-0000-4000-8000-000000000002}" + @"\Shell\open\command", "", "/bin/sh -c exit");
-        Env.WriteRegistry(Clsid + "{7E000001-0000-4000-8000-000000000003}", "System.ApplicationName", "Test.Fonts");
+        Registry.SetValue(Clsid + "{7E000001-0000-4000-8000-000000000001}", "System.ApplicationName", "Test.Mouse");
+        Registry.SetValue(Clsid + "{7E000001-0000-4000-8000-000000000002}" + @"\Shell\open\command", "", "/bin/sh -c exit");
+        Registry.SetValue(Clsid + "{7E000001-0000-4000-8000-000000000003}", "System.ApplicationName", "Test.Fonts");
     }
 
     public void Dispose()
