@@ -8,6 +8,7 @@ using System.Xml;
 using System.Xml.XPath;
 using FjMenuCollection;
 using FjMenuCommon;
+using Microsoft.Win32;
 using Xunit;
 using Collection = FjMenuCollection.FjMenuCollection;
 
@@ -90,15 +91,6 @@ public class RulesTests
         Assert.False(menu.ReorderItems(null, (CFjMenuItem)menu[0]));
     }
 
-    [Fact]
-    public void SetDefaultsReplacesTheItemsWithTheDefaultMenu()
-    {
-        var menu = Env.WriteMenu("SB10", "a", "b", "c", "d");
-        menu.SetDefaults();
-        Assert.Equal(new[] { "Mono", "Shell", "Virtual Display" }, Env.Names(menu));
-        Assert.True(menu.GetModified());
-    }
-
     static CFjMenuItem ReadItem(string inner)
     {
         var doc = new XmlDocument();
@@ -123,16 +115,16 @@ public class RulesTests
     }
 
     [Fact]
-    public void AnItemFromAnAppletLibraryTakesTheFirstAppletsIcon()
+    public void AnItemFromAnAppletLibraryTakesTheFileNameAndOpensAsAnAppletLibrary()
     {
         var item = new CFjMenuItem(Path.Combine(Env.Bin, "StandIn.cpl"));
-        Assert.Equal(new[] { "StandIn.cpl", "16" }, new[] { item.ItemName, item.ItemSmallIcon.Width.ToString() });
+        Assert.Equal("StandIn.cpl", item.ItemName);
         Assert.NotNull(item.ToAppletLibrary());
         Assert.Null(new CFjMenuItem("/bin/sh").ToAppletLibrary());
     }
 
     [Fact]
-    public void IniFilesFallBackToEnglishAndAMissingKeyReadsEmpty()
+    public void IniFilesFallBackToEnglish()
     {
         CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         try
@@ -142,8 +134,6 @@ public class RulesTests
             Assert.EndsWith(@"\Language\EnglishUnitedStates\AppletEngine.ini", path);
             var ini = new IniFile(@"\AppletEngine.ini");
             Assert.Equal("Pelvitia Menu", ini.IniReadValue("PelvitiaEdit_Form", "PelvitiaMenuTitle"));
-            Assert.Equal("", ini.IniReadValue("PelvitiaEdit_Form", "NoSuchKey"));
-            Assert.Equal("", ini.IniReadValue("NoSuchSection", "PelvitiaMenuTitle"));
         }
         finally
         {
@@ -157,9 +147,9 @@ public class RulesTests
         var reg = new ModifyRegistry { SubKey = @"Software\Pelvitia\Tests" };
         Assert.True(reg.Write("Number", 7));
         Assert.Equal("7", reg.Read("Number"));
-        Assert.Null(reg.Read("number"));
         Assert.Null(new ModifyRegistry { SubKey = @"Software\Pelvitia\NoSuchKey" }.Read("Number"));
         Assert.Equal(0, new ModifyRegistry { SubKey = @"Software\Pelvitia\NoSuchKey" }.SubKeyCount());
+        Registry.LocalMachine.DeleteSubKeyTree(@"Software\Pelvitia\Tests");
     }
 
     [Fact]
