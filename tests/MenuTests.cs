@@ -195,9 +195,11 @@ public class MenuTests : IDisposable
     {
         Env.WriteMenu("LB10", "a", "b", "c");
         Open();
+        int images = 0;
         Action<Form> removeFirst = form =>
         {
             var viewer = (AppletEngine.AppletViewerWindow)form;
+            images = Env.Get<ImageList>(viewer, "MenuimageList").Images.Count;
             viewer.listView1.Items[0].Selected = true;
             Env.Call(viewer, "button2_Click", null, EventArgs.Empty);
         };
@@ -208,6 +210,7 @@ public class MenuTests : IDisposable
 
         Env.Answering(DialogResult.Yes, () => Env.Call(menu, "lbl_MnuSettings_Click", null, EventArgs.Empty),
             form => { removeFirst(form); Env.Call(form, "button5_Click", null, EventArgs.Empty); });
+        Assert.Equal(3, images);
         Assert.Equal(new[] { "b", "c" }, Env.Names(Items));
         Assert.Equal("b", Tile(0));
     }

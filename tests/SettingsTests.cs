@@ -122,6 +122,10 @@ public class SettingsTests : IDisposable
         path.Text = Path.Combine(Env.Bin, "StandIn.cpl");
         Click("button1_Click");
         Assert.Equal(new[] { "a", "FjBtnSta.exe", "Stand-in Display", "Stand-in Sound" }, Menu);
+        File.WriteAllText(Path.Combine(Env.Home, "notes.cpl"), "not a library");
+        path.Text = Path.Combine(Env.Home, "notes.cpl");
+        Click("button1_Click");
+        Assert.Equal(4, Menu.Length);
 
         path.Text = Path.Combine(Env.Home, "missing.exe");
         var shown = Env.Answering(DialogResult.OK, () => Click("button1_Click"));

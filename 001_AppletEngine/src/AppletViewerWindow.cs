@@ -931,6 +931,10 @@ namespace AppletEngine {
 					{
 						smallImageList.Images.Add(applet.SmallImage);
 					}
+					else
+					{
+						smallImageList.Images.Add(this.defaultIconList.Images[0]);
+					}
 					if(applet.LargeImage != null) 
 					{
 						largeImageList.Images.Add(applet.LargeImage);
@@ -971,6 +975,7 @@ namespace AppletEngine {
 		{
 			this.listView1.Clear();
 			this.listView2.Clear();
+			this.MenuimageList.Images.Clear();
 			foreach(CFjMenuItem item in (ArrayList)FjMenuColl) {
 				ListViewItem lvitem = new ListViewItem();
 				lvitem.Text = item.ItemName;
@@ -1232,6 +1237,7 @@ namespace AppletEngine {
 				libraryFile = new FileInfo(env);
 				_appletLibraries = _appletEngine.AddApplets(libraryFile, hWnd);
 			}
+			k.Close();
 			LoadAppletsFromReg();
 		}
 					
@@ -1456,8 +1462,8 @@ namespace AppletEngine {
 				{
 					// Both patterns match anywhere in the path, with '.' as any character, and the
 					// exe test runs first. For example, "C:\myexec\x.cpl" contains "yexe" and is
-					// handled as an exe. A path matching neither adds nothing and shows no
-					// message.
+					// handled as an exe. A path matching neither, or one that does not load as an
+					// applet library, adds nothing and shows no message.
 					System.Text.RegularExpressions.Regex	regex1 = new Regex(".exe|.EXE");
 					System.Text.RegularExpressions.Regex	regex2 = new Regex(".cpl|.CPL");
 					Match match1 = regex1.Match(textBox1.Text);	
@@ -1495,13 +1501,16 @@ namespace AppletEngine {
 							
 							item1.ImageIndex = this.MenuimageList.Images.Count;
 							item2.ImageIndex = this.MenuimageList.Images.Count;
-							this.MenuimageList.Images.Add(exe.SmallImage);
+							if(exe.SmallImage != null)
+								this.MenuimageList.Images.Add(exe.SmallImage);
+							else
+								this.MenuimageList.Images.Add(this.defaultIconList.Images[0]);
 							
 							this.listView1.Items.Add(item1);
 							this.listView2.Items.Add(item2);
 						}
 					}
-					else if(match2.Success)
+					else if(match2.Success && this._cplbrowseLibrary != null)
 					{
 						foreach(Applet applet in this._cplbrowseLibrary.Applets)
 						{
@@ -1720,7 +1729,18 @@ namespace AppletEngine {
 
 			else if(match2.Success)
 			{
-				this._cplbrowseLibrary = new AppletLibrary(textBox1.Text,this.Handle);
+				if(this._cplbrowseLibrary != null)
+					this._cplbrowseLibrary.Dispose();
+				// A path that does not load as an applet library leaves no library, so Add adds
+				// nothing for it.
+				try
+				{
+					this._cplbrowseLibrary = new AppletLibrary(textBox1.Text,this.Handle);
+				}
+				catch(System.Exception)
+				{
+					this._cplbrowseLibrary = null;
+				}
 			}
 			button_Remove.Enabled =false;
 			button_Details.Enabled =false;
