@@ -187,6 +187,12 @@ namespace FjMenu
             {
                 // 显示MenuItem中icon并重新置位...
 
+                // The previous icon is a bitmap of its own, made below, so it is disposed first.
+                if (mnuIcon.Image != null)
+                {
+                    mnuIcon.Image.Dispose();
+                    mnuIcon.Image = null;
+                }
                 mnuIcon.Image = (ItemStyle == FjMenuItemStyle.large_button) ?
                         MenuItem.ItemIcon.ToBitmap() : MenuItem.ItemSmallIcon.ToBitmap();
                 // The icon box is the image plus its padding on each side, so a 32x32 icon gives a

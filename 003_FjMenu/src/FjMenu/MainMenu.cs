@@ -199,9 +199,9 @@ namespace FjMenu
                 case FjMenuCollection.FjMenuCollection.FjMenuStyles.LB10:
                     // The page size grows from 10 to 17 here. With 15 items, classic page 1 shows
                     // items 10-14, but page 1 in SB17 would start at item 17 and show
-                    // nothing. Stepping back one page shows items 0-14 instead.
-                    if (nCurrPage > 0)
-                        nCurrPage--;
+                    // nothing. The page that holds the first item shown is taken instead: page 0
+                    // (items 0-14) here, and page 1 (items 17-33) for classic page 3 (items 30-39).
+                    nCurrPage = nCurrPage * 10 / MenuItems.Length;
                     ChangeView(FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17);
                     break;
                 case FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17:
