@@ -197,7 +197,7 @@ namespace FjMenuCollection
 		public FjMenuCommon.AppletLibrary ToAppletLibrary()
 		{
 			// A path with no match returns null rather than an AppletLibrary.
-			Regex regexLegalApplets = new Regex(@".cpl|.CPL")  ;
+			Regex regexLegalApplets = new Regex(@"\.cpl|\.CPL")  ;
 			Match match = regexLegalApplets.Match( this.ItemApp );
 			if( ! match.Success )
 				return null ;
@@ -392,11 +392,6 @@ namespace FjMenuCollection
 			}
 			//else the user expects us to read out the item's icon from Registry
 
-			//Does the user even provide an item name?
-			if( this.ItemName == null || this.ItemName.Length <= 0 )
-                this.ItemName = System.IO.Path.GetFileName( this.ItemApp ) ;
-			
-			
 			//Is the application a supported applet?
 			try
 			{
@@ -437,6 +432,10 @@ namespace FjMenuCollection
 				// large one to 16x16.
 				this.ItemSmallIcon = this.ItemSmallIcon != null ? this.ItemSmallIcon : new System.Drawing.Icon( this.ItemIcon, 16, 16 );
 			}
+			//Does the user even provide an item name?
+			if( this.ItemName == null || this.ItemName.Length <= 0 )
+                this.ItemName = System.IO.Path.GetFileName( this.ItemApp ) ;
+			
 			//If the small icon is not of the right size, let's fix it.
 			if( this.ItemSmallIcon.Size.Height != 16 || this.ItemSmallIcon.Size.Width != 16 )
 			{
@@ -468,6 +467,7 @@ namespace FjMenuCollection
 			process.StartInfo.WorkingDirectory = this.WorkingDir ;
 			process.Start();
 			// The process is not waited on, and the started program runs on its own.
+			process.Dispose();
 			process = null;
 			// Always returns true. Start failures surface as exceptions.
 			return true;

@@ -258,8 +258,14 @@ namespace FjMenuCollection
 			XmlReader readerToLoad = XmlReader.Create(sFileName, readerSettings);
 			// The document is static and shared, so each load replaces its content for every
 			// instance.
-			document.Load(readerToLoad);
-			readerToLoad.Close();
+			try
+			{
+				document.Load(readerToLoad);
+			}
+			finally
+			{
+				readerToLoad.Close();
+			}
 
 			//Create the class that will do the navigation.
 			return document.CreateNavigator() ;
