@@ -38,7 +38,7 @@ public class MenuTests : IDisposable
 
     static void RunMain()
     {
-        typeof(MainMenu).Assembly.GetType("FjMenu.RalvoVia").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
+        typeof(MainMenu).Assembly.GetType("FjMenu.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
             .Invoke(null, new object[] { new[] { "FnFn" } });
     }
 

@@ -7,7 +7,7 @@ using AppletEngine;
 
 namespace FjMenu
 {
-    static class RalvoVia
+    static class Program
     {
         /// <summary>
         /// Main Entry point for the FJ Tablet Menu program, initializes parameters and checks
