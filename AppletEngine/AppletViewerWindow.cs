@@ -976,7 +976,7 @@ namespace AppletEngine {
 			this.listView1.Clear();
 			this.listView2.Clear();
 			this.MenuimageList.Images.Clear();
-			foreach(CFjMenuItem item in (ArrayList)FjMenuColl) {
+			foreach(CFjMenuItem item in FjMenuColl) {
 				ListViewItem lvitem = new ListViewItem();
 				lvitem.Text = item.ItemName;
 				// Names under 8 characters get four trailing spaces in listView1.
@@ -1096,7 +1096,7 @@ namespace AppletEngine {
 			this.listView1.Clear();
 			this.listView2.Clear();
 			
-			foreach(CFjMenuItem item in (ArrayList)FjMenuColl) {
+			foreach(CFjMenuItem item in FjMenuColl) {
 				ListViewItem lvitem = new ListViewItem();
 				lvitem.Text = item.ItemName;
 				if(lvitem.Text.Length < 8) {
@@ -1175,7 +1175,7 @@ namespace AppletEngine {
 			// Null until the Control Panel list has been shown once, since applets load lazily.
 			if(_appletLibraries != null) {
 				foreach(AppletLibrary lib in _appletLibraries) {
-					((DisposableObject)lib).Dispose();
+					lib.Dispose();
 				}
 			}
 		}
@@ -1451,8 +1451,8 @@ namespace AppletEngine {
 					}
 					// ItemOrder is the 1-based position: with 3 items in the collection, the new
 					// item gets 4. The move handlers depend on this numbering.
-					fjitem.ItemOrder = ((ArrayList)FjMenuColl).Count+1;
-					((ArrayList)FjMenuColl).Add(fjitem);
+					fjitem.ItemOrder = FjMenuColl.Count+1;
+					FjMenuColl.Add(fjitem);
 					
 				}
 			}
@@ -1474,8 +1474,8 @@ namespace AppletEngine {
 						foreach(Appexe exe in _browseLibrary.Appexes)
 						{
 							CFjMenuItem fexe = new CFjMenuItem(exe);
-							fexe.ItemOrder = ((ArrayList)FjMenuColl).Count+1;
-							((ArrayList)FjMenuColl).Add(fexe);
+							fexe.ItemOrder = FjMenuColl.Count+1;
+							FjMenuColl.Add(fexe);
 
 							ListViewItem item1 = new ListViewItem();
 							item1.Text = exe.Name ;
@@ -1515,8 +1515,8 @@ namespace AppletEngine {
 						foreach(Applet applet in this._cplbrowseLibrary.Applets)
 						{
 							CFjMenuItem fexe = new CFjMenuItem(applet);
-							fexe.ItemOrder = ((ArrayList)FjMenuColl).Count+1;
-							((ArrayList)FjMenuColl).Add(fexe);
+							fexe.ItemOrder = FjMenuColl.Count+1;
+							FjMenuColl.Add(fexe);
 
 							ListViewItem item1 = new ListViewItem();
 							
@@ -1584,12 +1584,12 @@ namespace AppletEngine {
 				// the same position. Remove is enabled only while exactly one item is selected.
 				listView1.Items.RemoveAt(index);
 				listView2.Items.RemoveAt(index);
-				((ArrayList)FjMenuColl).RemoveAt(index);
+				FjMenuColl.RemoveAt(index);
 			}		
 			// The rest are numbered 1..Count again, as ReorderItems expects, and the lists and
 			// MenuimageList are rebuilt in step with the collection.
 			int nOrder = 1;
-			foreach(CFjMenuItem item in (ArrayList)FjMenuColl)
+			foreach(CFjMenuItem item in FjMenuColl)
 				item.ItemOrder = nOrder++;
 			this.MenuimageList.Images.Clear();
 			this.FillMenu1();
@@ -1684,7 +1684,7 @@ namespace AppletEngine {
 					ListView.SelectedIndexCollection indices = this.listView1.SelectedIndices;
 					foreach(int index in indices)
 					{
-						CFjMenuItem menuitem =((CFjMenuItem) ((ArrayList)FjMenuColl)[index]);				
+						CFjMenuItem menuitem =(CFjMenuItem) FjMenuColl[index];				
 						menuitem.ItemApp=D.FileName;
 						menuitem.ItemName=D.ItemName;
 						menuitem.ItemParams=D.CmdLine;
@@ -1761,7 +1761,7 @@ namespace AppletEngine {
 				// Refresh then redraws its swatch.
 				listView2.Focus();
 				listView2.Items[index].Selected=true;
-				CFjMenuItem fexe = ((CFjMenuItem) ((ArrayList)FjMenuColl)[index]);				
+				CFjMenuItem fexe = (CFjMenuItem) FjMenuColl[index];				
 				// Combo positions 0 to 4 map to select_color_1 to select_color_5. Position 5, and -1 when nothing
 				// is selected, fall to default_color.
 				if(this.imageComboBox1.SelectedIndex ==0)
@@ -1868,7 +1868,7 @@ namespace AppletEngine {
 						// and the empty catch leaves the row partly drawn.
 						e.Graphics.DrawImage(MenuimageList.Images[e.ItemIndex], e.Bounds.X, e.Bounds.Y);
 						e.DrawText();
-						CFjMenuItem item = ((CFjMenuItem) ((ArrayList)FjMenuColl)[e.ItemIndex]);
+						CFjMenuItem item = (CFjMenuItem) FjMenuColl[e.ItemIndex];
 						if(item.ItemColor == CFjMenuItem.FjMenuColors.select_color_1)
 						{
 							// The swatch sits 140 pixels right of the row's left edge.
@@ -1994,7 +1994,7 @@ namespace AppletEngine {
 					}
 					else
 					{
-						CFjMenuItem fexe = ((CFjMenuItem) ((ArrayList)FjMenuColl)[index]);				
+						CFjMenuItem fexe = (CFjMenuItem) FjMenuColl[index];				
 						CFjMenuItem newfexe= new CFjMenuItem(fexe);
 						// The item at 0-based index has ItemOrder index+1, so requesting ItemOrder
 						// index moves it one place up. For example, index 2 (order 3) becomes
@@ -2021,14 +2021,14 @@ namespace AppletEngine {
 				foreach(int index in indices)
 				{
 					// The last item cannot move down; it is only reselected.
-					if(index+1 >= ((ArrayList)FjMenuColl).Count)
+					if(index+1 >= FjMenuColl.Count)
 					{
 						listView1.Focus();
 						listView1.Items[index].Selected=true;
 					}
 					else
 					{
-						CFjMenuItem fexe = ((CFjMenuItem) ((ArrayList)FjMenuColl)[index]);				
+						CFjMenuItem fexe = (CFjMenuItem) FjMenuColl[index];				
 						CFjMenuItem newfexe= new CFjMenuItem(fexe);
 						// index+2 moves one place down: index 2 (order 3) becomes order 4 and
 						// lands at index 3.

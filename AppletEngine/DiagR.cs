@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Windows.Forms;
 using FjMenuCollection;
 
@@ -45,7 +44,7 @@ namespace AppletEngine
 		{
 			foreach(int index in MyParentForm.listView1.SelectedIndices)
 			{
-				CFjMenuItem item = (CFjMenuItem)((ArrayList)FjMenuColl)[index];
+				CFjMenuItem item = (CFjMenuItem)FjMenuColl[index];
 				this.textBox1.Text = item.ItemApp;
 				this.textBox2.Text = item.ItemName;
 				this.textBox3.Text = item.ItemParams;

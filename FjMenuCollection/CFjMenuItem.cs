@@ -280,7 +280,7 @@ namespace FjMenuCollection
 			while(itemIter.MoveNext())
 			{
 				if(itemIter.Current.Name.Equals("Name")){
-					this.ItemName = (String) itemIter.Current.Value;
+					this.ItemName = itemIter.Current.Value;
 					this.ItemName = this.ItemName.Trim(sQuote.ToCharArray());
 				}						
 				else 
@@ -288,12 +288,12 @@ namespace FjMenuCollection
 				{
 					// ValueAsInt throws on non-numeric text, and the caller's catch then drops the
 					// item.
-					this.ItemOrder = (int) itemIter.Current.ValueAsInt;
+					this.ItemOrder = itemIter.Current.ValueAsInt;
 				}						
 				else 
 					if(itemIter.Current.Name.Equals("Application"))
 				{
-					this.ItemApp = (String) itemIter.Current.Value;
+					this.ItemApp = itemIter.Current.Value;
 					this.ItemApp = this.ItemApp.Trim( sQuote.ToCharArray() );
 					// Only Application and WorkingDir get special-folder expansion. Params and
 					// IconPath are stored exactly as read.
@@ -302,12 +302,12 @@ namespace FjMenuCollection
 				else 
 					if(itemIter.Current.Name.Equals("Params"))
 				{
-					this.ItemParams = (String) itemIter.Current.Value;
+					this.ItemParams = itemIter.Current.Value;
 				}						
 				else 
 					if(itemIter.Current.Name.Equals("WorkingDir"))
 				{
-					this.WorkingDir = (String) itemIter.Current.Value;
+					this.WorkingDir = itemIter.Current.Value;
 					this.WorkingDir = FjMenuCommon.Win32.ExpandSpecialFolders(this.WorkingDir) ;
 				}						
 				else 
@@ -315,12 +315,12 @@ namespace FjMenuCollection
 				{
 					// An unknown color name throws ArgumentException, and the caller then drops
 					// the item.
-					this.ItemColor = (FjMenuColors) Enum.Parse(typeof(FjMenuColors), (String) itemIter.Current.Value, true) ;
+					this.ItemColor = (FjMenuColors) Enum.Parse(typeof(FjMenuColors), itemIter.Current.Value, true) ;
 				}
 				else
 					if( itemIter.Current.Name.Equals("IconPath"))
 				{
-					this.IconPath = (String) itemIter.Current.Value ;
+					this.IconPath = itemIter.Current.Value ;
 				}
 			}
 

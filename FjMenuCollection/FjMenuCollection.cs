@@ -178,13 +178,13 @@ namespace FjMenuCollection
 				do
 				{
 					if(navigator.Name.Equals("AutoClose"))
-						this.bAutoClose = (bool) navigator.ValueAsBoolean;
+						this.bAutoClose = navigator.ValueAsBoolean;
 					
 					if(navigator.Name.Equals("Startup"))
-						this.bStartup = (bool) navigator.ValueAsBoolean;
+						this.bStartup = navigator.ValueAsBoolean;
 
 					if( navigator.Name.Equals("Style") )
-						this.MenuStyle = (FjMenuStyles) Enum.Parse( typeof(FjMenuStyles), (String) navigator.Value, true);
+						this.MenuStyle = (FjMenuStyles) Enum.Parse( typeof(FjMenuStyles), navigator.Value, true);
 				}while( navigator.MoveToNextAttribute() ) ;
 
 				//go through each item
