@@ -805,8 +805,7 @@ namespace AppletEngine {
 			int c = myRegistry.SubKeyCount();
 			if(c>0)
 			{
-				string[]	subkeys=new string[c];
-				subkeys = myRegistry.ReadSubKeys();
+				string[]	subkeys = myRegistry.ReadSubKeys();
 				_ControlRegItems = new System.Collections.ArrayList();
 				_keyList = new System.Collections.ArrayList();
 				
@@ -1207,8 +1206,7 @@ namespace AppletEngine {
 			FileInfo[] files = _appletEngine.FindAppletLibraries(Environment.SystemDirectory);
 			_appletLibraries = _appletEngine.CreateApplets(files, this.Handle);
 			
-			RegistryKey k = Registry.LocalMachine;
-			k = k.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls");
+			RegistryKey k = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Control Panel\Cpls");
 			
 			foreach(string s in k.GetValueNames())
 			{
@@ -1357,8 +1355,7 @@ namespace AppletEngine {
 				// Clears the modified flag before asking, so it stays cleared even when the user
 				// answers No and the form stays open, until OK or a checkbox change sets it again.
 				FjMenuColl.SetModified(false);
-				DialogResult result = DialogResult.None;
-				result = MessageBox.Show(this.messageText, 
+				DialogResult result = MessageBox.Show(this.messageText, 
 					this.messageHeading, 
 					System.Windows.Forms.MessageBoxButtons.YesNo, 
 					System.Windows.Forms.MessageBoxIcon.Question);
@@ -1794,8 +1791,7 @@ namespace AppletEngine {
 
 		private void button7_Click(object sender, System.EventArgs e)
 		{
-			DialogResult result = DialogResult.None;
-			result = MessageBox.Show(this.defaultWarn, 
+			DialogResult result = MessageBox.Show(this.defaultWarn, 
 				this.messageHeading, 
 				System.Windows.Forms.MessageBoxButtons.YesNo, 
 				System.Windows.Forms.MessageBoxIcon.Question);

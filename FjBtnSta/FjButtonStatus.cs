@@ -51,9 +51,8 @@ namespace FjBtnSta
             else
                 readValue = Ini.IniReadValue("ButtonStatusDialog", "DisablePrompt");
 
-            DialogResult result;
             // No is treated as no change; the registry is left untouched.
-            result = MessageBox.Show(readValue, title, MessageBoxButtons.YesNo);
+            DialogResult result = MessageBox.Show(readValue, title, MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
             {
                 // Writes the opposite of the current state: 0 when the group was disabled, 1 when
@@ -65,8 +64,7 @@ namespace FjBtnSta
                 else
                     readValue = Ini.IniReadValue("ButtonStatusDialog", "DisableSuccessMsg");
 
-                DialogResult resultsuccess;
-                resultsuccess = MessageBox.Show(readValue, title, MessageBoxButtons.OK);
+                MessageBox.Show(readValue, title, MessageBoxButtons.OK);
             }
             return true;
         }

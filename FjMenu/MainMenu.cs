@@ -130,7 +130,6 @@ namespace FjMenu
         }
         private void lbl_MnuSettings_Click(object sender, EventArgs e)
         {
-            mnuSettingsWindow.FjMenuColl = null;
             // The dialog edits a copy. The live collection is replaced only if the copy reports
             // changes, so cancelling leaves it untouched.
             mnuSettingsWindow.FjMenuColl = new FjMenuCollection.FjMenuCollection(FjMenuColl);
@@ -139,7 +138,6 @@ namespace FjMenu
 
             if (mnuSettingsWindow.FjMenuColl.GetModified())
             {
-                FjMenuColl = null;
                 FjMenuColl = new FjMenuCollection.FjMenuCollection(mnuSettingsWindow.FjMenuColl);
 
                 // The item count may have changed, so paging restarts at page 0 and the stored
@@ -365,8 +363,7 @@ namespace FjMenu
         }
         protected void SetMenuItemData()
         {
-            int MaxControls = 0;
-            MaxControls = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17 ? MenuItems.Length :
+            int MaxControls = currStyle == FjMenuCollection.FjMenuCollection.FjMenuStyles.SB17 ? MenuItems.Length :
                                                                                                                      10;
             // The first item shown is nCurrPage * page size. For example, page 2 of 17-item pages
             // starts at item 34.

@@ -203,8 +203,7 @@ namespace FjMenuCollection
 				return null ;
 			
 			//Get the control panel
-			FjMenuCommon.AppletLibrary appLib = new FjMenuCommon.AppletLibrary( this.ItemApp , FjMenuCommon.Win32.GetDesktopWindow() ) ;
-			return appLib;
+			return new FjMenuCommon.AppletLibrary( this.ItemApp , FjMenuCommon.Win32.GetDesktopWindow() ) ;
 		}
 
 		/**
@@ -217,8 +216,7 @@ namespace FjMenuCollection
 		public FjMenuCommon.ControlRegItem ToControlRegItem()
 		{
 			//Get the control panel
-			FjMenuCommon.ControlRegItem ctrlReg = new FjMenuCommon.ControlRegItem(this.ItemApp, this.ItemName, this.IconPath) ;
-			return ctrlReg;
+			return new FjMenuCommon.ControlRegItem(this.ItemApp, this.ItemName, this.IconPath) ;
 		}
 		
 		/**
@@ -442,7 +440,6 @@ namespace FjMenuCollection
 				// Resizes through a bitmap. For example, a 32x32 small icon becomes a 16x16 bitmap
 				// and then a new icon.
 				System.Drawing.Bitmap bmpNew = new Bitmap( this.ItemSmallIcon.ToBitmap(), 16, 16 );
-				this.ItemSmallIcon = null;
 				this.ItemSmallIcon = System.Drawing.Icon.FromHandle( bmpNew.GetHicon() );
 			}
 		
@@ -468,7 +465,6 @@ namespace FjMenuCollection
 			process.Start();
 			// The process is not waited on, and the started program runs on its own.
 			process.Dispose();
-			process = null;
 			// Always returns true. Start failures surface as exceptions.
 			return true;
 		}

@@ -328,9 +328,8 @@ namespace FjMenuCollection
 			reg.SubKey = "Software\\Pelvitia\\Display Controls" ;			
 
 			// Stored as 1 or 0.
-			Boolean bRC = reg.Write( "Launch FjMenu On Startup", 
+			return reg.Write( "Launch FjMenu On Startup", 
 				 this.bStartup ? 1 : 0 );
-			return bRC;
 		}
 
 		/**

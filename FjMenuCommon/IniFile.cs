@@ -113,8 +113,7 @@ namespace FjMenuCommon
                         if (c == '=')
                         {
                             //So we found the equals
-                            string curResult = line.Substring(counter + 1);
-                            return curResult;
+                            return line.Substring(counter + 1);
                         }
                         counter++;
                     }
