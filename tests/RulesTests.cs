@@ -13,7 +13,7 @@ using Xunit;
 using Collection = FjMenuCollection.FjMenuCollection;
 
 /// <summary>
-/// The rules under the jobs: reading, saving and ordering the menu, reading an item, the ini
+/// The rules the program rests on: reading, saving and ordering the menu, reading an item, the ini
 /// files, the registry and the applet libraries.
 /// </summary>
 public class RulesTests
